@@ -161,8 +161,58 @@ public static class host
             add("about").AddComponent<about>();
         else if (level <= 5)
             add("intro").AddComponent<onClickNext>();
+        else if (level <= 17)
+            buildLevel(level - 5);
         else if (level == 18)
             add("end").AddComponent<end>();
+    }
+
+    /// <summary>Level n, the same for all twelve but for the caption's line.</summary>
+    static void buildLevel(int n)
+    {
+        add("gui").AddComponent<Gui>();
+        GameObject caption = add("caption", "Untagged", 0, -3);
+        caption.AddComponent<nextLineTrigger>().lineNumber = 2 * (n - 1);
+        caption.AddComponent<BoxCollider>();
+        GameObject[] shapes = { shape("barrel", 1, 1, 1, 1.5f), shape("crab", 2, 0.5f, 1, 0.8f), shape("human", 1, 2, 1, 1), shape("statue", 1, 2, 1, 1.2f) };
+        GameObject puff = add("puff");
+        puff.SetActive(false);
+        player<player1_controls>("1", -2, shapes, puff);
+        player<player2_controls>("2", 2, shapes, puff);
+        for (int i = 1; i <= 5; i++)
+        {
+            add("tr" + i, "tr" + i, 2 * i - 6, 3).AddComponent<BoxCollider>();
+        }
+    }
+
+    /// <summary>A shape that a potion gives, kept out of play: its mesh, collider and scale.</summary>
+    static GameObject shape(string mesh, float width, float height, float depth, float scale)
+    {
+        GameObject o = add("shape_" + mesh);
+        o.SetActive(false);
+        o.AddComponent<MeshFilter>().mesh = new Mesh { name = mesh };
+        BoxCollider box = o.AddComponent<BoxCollider>();
+        box.size = new Vector3(width, height, depth);
+        box.center = new Vector3(0, height / 2, 0);
+        o.transform.localScale = new Vector3(scale, scale, scale);
+        return o;
+    }
+
+    /// <summary>Player n: its controls, potions and finish, with child 0 its walk and child 1 its hand.</summary>
+    static void player<TControls>(string n, float x, GameObject[] shapes, GameObject puff) where TControls : MonoBehaviour, new()
+    {
+        GameObject p = add("player" + n, "player" + n, x);
+        p.AddComponent<TControls>();
+        player_potions potions = p.AddComponent<player_potions>();
+        (potions.transformation1, potions.transformation2, potions.transformation3, potions.transformation4, potions.puff) = (shapes[0], shapes[1], shapes[2], shapes[3], puff);
+        p.AddComponent<finish>();
+        p.AddComponent<Renderer>();
+        p.AddComponent<MeshFilter>().mesh = new Mesh { name = "human" };
+        p.AddComponent<BoxCollider>();
+        GameObject walk = add("walk" + n, "Untagged", x, 0, p.transform);
+        walk.AddComponent<Animation>();
+        walk.SetActive(false);
+        add("hand" + n, "player" + n + "Hand", x, 0, p.transform).AddComponent<BoxCollider>();
     }
 
     static GameObject add(string name, string tag = "Untagged", float x = 0, float z = 0, Transform parent = null)
