@@ -177,12 +177,37 @@ public static class host
         GameObject[] shapes = { shape("barrel", 1, 1, 1, 1.5f), shape("crab", 2, 0.5f, 1, 0.8f), shape("human", 1, 2, 1, 1), shape("statue", 1, 2, 1, 1.2f) };
         GameObject puff = add("puff");
         puff.SetActive(false);
-        player<player1_controls>("1", -2, shapes, puff);
+        GameObject player1 = player<player1_controls>("1", -2, shapes, puff);
         player<player2_controls>("2", 2, shapes, puff);
         for (int i = 1; i <= 5; i++)
         {
             add("tr" + i, "tr" + i, 2 * i - 6, 3).AddComponent<BoxCollider>();
         }
+        for (int i = 1; i <= 2; i++)
+        {
+            GameObject lever = add("lever" + i, "paka", 6 * i - 9, 6);
+            lever.AddComponent<playerHandReact>();
+            lever.AddComponent<Animation>();
+            lever.AddComponent<BoxCollider>();
+        }
+        GameObject bars = add("bars", "mriz", 0, 7);
+        bars.AddComponent<Animation>();
+        add("bars_frame", "Untagged", 0, 7, bars.transform);
+        add("bars_block", "Untagged", 0, 7, bars.transform).AddComponent<BoxCollider>().enabled = false;
+        bars.SetActive(false);
+        GameObject loot = add("loot", "objective", 0, 8);
+        loot.AddComponent<playerHandReact>();
+        loot.AddComponent<triggerTrap>().trap = bars;
+        loot.AddComponent<Renderer>();
+        loot.AddComponent<BoxCollider>();
+        GameObject door = add("door", "Untagged", 0, 10);
+        door.AddComponent<Animation>();
+        door.AddComponent<BoxCollider>();
+        add("exit", "finish", 0, 12).AddComponent<BoxCollider>();
+        GameObject walker = add("zombie", "Untagged", 8, 0);
+        zombie chase = walker.AddComponent<zombie>();
+        (chase.target, chase.speed) = (player1, 2);
+        walker.AddComponent<BoxCollider>();
     }
 
     /// <summary>A shape that a potion gives, kept out of play: its mesh, collider and scale.</summary>
@@ -199,7 +224,7 @@ public static class host
     }
 
     /// <summary>Player n: its controls, potions and finish, with child 0 its walk and child 1 its hand.</summary>
-    static void player<TControls>(string n, float x, GameObject[] shapes, GameObject puff) where TControls : MonoBehaviour, new()
+    static GameObject player<TControls>(string n, float x, GameObject[] shapes, GameObject puff) where TControls : MonoBehaviour, new()
     {
         GameObject p = add("player" + n, "player" + n, x);
         p.AddComponent<TControls>();
@@ -213,6 +238,7 @@ public static class host
         walk.AddComponent<Animation>();
         walk.SetActive(false);
         add("hand" + n, "player" + n + "Hand", x, 0, p.transform).AddComponent<BoxCollider>();
+        return p;
     }
 
     static GameObject add(string name, string tag = "Untagged", float x = 0, float z = 0, Transform parent = null)

@@ -73,4 +73,57 @@ public class levels
         Assert.Contains("pos=(-1, 0, 0)", game.of(s[2], "player1"));
         Assert.Contains("pos=(2, 0, 0)", game.of(s[2], "player2"));
     }
+
+    [Fact]
+    public void both_levers_pulled_once_each_and_the_loot_taken_open_the_door()
+    {
+        string[] s = game.run(level1, "stay=hand1,lever1 stay=hand2,lever2 show", "2 stay=hand1,lever1 rightctrl show", "stay=hand2,loot e show", "stay=hand2,lever2 e show");
+        Assert.DoesNotContain("clip=", game.of(s[1], "lever1") + game.of(s[1], "lever2"));
+        Assert.Contains("clip=akce", game.of(s[2], "lever1"));
+        Assert.Contains("renderer=off", game.of(s[3], "loot"));
+        Assert.Contains("collider=on", game.of(s[3], "door"));
+        Assert.DoesNotContain("clip=", game.of(s[3], "door"));
+        Assert.Contains("clip=akce", game.of(s[4], "lever2"));
+        Assert.Contains("collider=off clip=akce", game.of(s[4], "door"));
+    }
+
+    [Fact]
+    public void taking_the_loot_drops_the_bars_which_close_the_way_two_seconds_later()
+    {
+        string[] s = game.run(level1, "stay=hand1,loot rightctrl show", "94 show", "10 show");
+        Assert.Contains("pada", s[0]);
+        Assert.Contains("on pos=(0, 0, 7) angle=0 scale=(1, 1, 1) clip=akce", game.of(s[1], "bars"));
+        Assert.Contains("collider=off", game.of(s[2], "bars_block"));
+        Assert.Contains("collider=on", game.of(s[3], "bars_block"));
+    }
+
+    [Fact]
+    public void h_or_r_restarts_the_level_as_it_began()
+    {
+        string[] s = game.run(level1, "10 right stay=hand1,lever1 rightctrl", "h show", "stay=hand2,lever2 e", "stay=hand1,loot rightctrl show", "r show");
+        Assert.Contains("pos=(-2, 0, 0)", game.of(s[1], "player1"));
+        Assert.DoesNotContain("clip=", game.of(s[1], "lever1"));
+        Assert.Contains("collider=on", game.of(s[2], "door"));
+        Assert.Contains("renderer=on", game.of(s[3], "loot"));
+        Assert.DoesNotContain("clip=", game.of(s[3], "lever2"));
+    }
+
+    [Fact]
+    public void the_first_player_at_the_exit_is_gone_and_the_second_loads_the_next_level()
+    {
+        string[] s = game.run(level1, "enter=player1,exit show", "enter=player2,exit", "show");
+        Assert.Contains("finish", s[0]);
+        Assert.StartsWith("6", s[1]);
+        Assert.DoesNotContain("\nplayer1 [", s[1]);
+        Assert.StartsWith("7", s[2]);
+        Assert.Contains("label \"Level 2\"", s[2]);
+        Assert.Contains("player1 [player1] on pos=(-2, 0, 0)", s[2]);
+    }
+
+    [Fact]
+    public void the_zombie_turns_to_player1_and_walks_toward_it()
+    {
+        string[] s = game.run(level1, "50 show");
+        Assert.Contains("pos=(6, 0, 0) angle=270", game.of(s[1], "zombie"));
+    }
 }

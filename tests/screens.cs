@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 public class screens
@@ -45,5 +46,20 @@ public class screens
         Assert.Contains("can't read: jump=high", s[0]);
         Assert.Contains("not in the scene: ghost", s[0]);
         Assert.StartsWith("6", s[2]);
+    }
+
+    [Fact]
+    public void the_exit_of_level_12_leads_to_the_end_screen_which_a_click_leaves()
+    {
+        var lines = new List<string> { withoutIntro };
+        for (int level = 1; level <= 12; level++)
+            lines.AddRange(new[] { "enter=player1,exit", "enter=player2,exit" });
+        lines.AddRange(new[] { "show", "space show", "click=1,1 show" });
+        string[] s = game.run(lines.ToArray());
+        Assert.StartsWith("18", s[1]);
+        Assert.Contains("Thank you for playing =)", s[1]);
+        Assert.Contains("Alex Doe and Sam Roe", s[1]);
+        Assert.StartsWith("18", s[2]);
+        Assert.StartsWith("0", s[3]);
     }
 }
