@@ -61,9 +61,9 @@ public static class host
             else
                 Console.WriteLine("can't read: " + word);
         }
+        Input.keys = keys;
         for (int frame = 0; frame < frames; frame++)
         {
-            Input.keys = keys;
             Input.anyKeyDown = frame == 0 && keys.Count > 0;
             Input.click = frame == 0 ? click : null;
             foreach (GameObject o in GameObject.sceneObjects.ToArray())
