@@ -113,9 +113,9 @@ public class levels
     {
         string[] s = game.run(level1, "enter=player1,exit show", "enter=player2,exit", "show");
         Assert.Contains("finish", s[0]);
-        Assert.StartsWith("6", s[1]);
+        Assert.StartsWith("6\n", s[1]);
         Assert.DoesNotContain("\nplayer1 [", s[1]);
-        Assert.StartsWith("7", s[2]);
+        Assert.StartsWith("7\n", s[2]);
         Assert.Contains("label \"Level 2\"", s[2]);
         Assert.Contains("player1 [player1] on pos=(-2, 0, 0)", s[2]);
     }

@@ -10,33 +10,33 @@ public class screens
     public void main_menu_shows_the_controls_and_its_buttons_load_their_scenes()
     {
         string[] s = game.run("show", "click=100,600 show", start + " show");
-        Assert.StartsWith("0", s[1]);
+        Assert.StartsWith("0\n", s[1]);
         Assert.Contains("movement - arrowkeys", s[1]);
         Assert.Contains("movement - wsad", s[1]);
-        Assert.StartsWith("0", s[2]);
-        Assert.StartsWith("2", s[3]);
-        Assert.StartsWith("6", game.run(withoutIntro + " show")[1]);
-        Assert.StartsWith("1", game.run(about + " show")[1]);
+        Assert.StartsWith("0\n", s[2]);
+        Assert.StartsWith("2\n", s[3]);
+        Assert.StartsWith("6\n", game.run(withoutIntro + " show")[1]);
+        Assert.StartsWith("1\n", game.run(about + " show")[1]);
     }
 
     [Fact]
     public void about_shows_the_credits_and_goes_back_to_the_menu()
     {
         string[] s = game.run(about, "show", back + " show");
-        Assert.StartsWith("1", s[1]);
+        Assert.StartsWith("1\n", s[1]);
         Assert.Contains("Game Jam Prague 2014", s[1]);
         Assert.Contains("Alex Doe and Sam Roe", s[1]);
-        Assert.StartsWith("0", s[2]);
+        Assert.StartsWith("0\n", s[2]);
     }
 
     [Fact]
     public void intro_screens_go_on_at_a_click_or_a_key_and_wait_otherwise()
     {
         string[] s = game.run(start, "show", "space show", "click=1,1 show", "click=1,1", "click=1,1", "show");
-        Assert.StartsWith("2", s[1]);
-        Assert.StartsWith("3", s[2]);
-        Assert.StartsWith("4", s[3]);
-        Assert.StartsWith("6", s[4]);
+        Assert.StartsWith("2\n", s[1]);
+        Assert.StartsWith("3\n", s[2]);
+        Assert.StartsWith("4\n", s[3]);
+        Assert.StartsWith("6\n", s[4]);
     }
 
     [Fact]
@@ -45,7 +45,7 @@ public class screens
         string[] s = game.run("jump=high enter=menu,ghost show", "click=800,660 show");
         Assert.Contains("can't read: jump=high", s[0]);
         Assert.Contains("not in the scene: ghost", s[0]);
-        Assert.StartsWith("6", s[2]);
+        Assert.StartsWith("6\n", s[2]);
     }
 
     [Fact]
@@ -56,10 +56,10 @@ public class screens
             lines.AddRange(new[] { "enter=player1,exit", "enter=player2,exit" });
         lines.AddRange(new[] { "show", "space show", "click=1,1 show" });
         string[] s = game.run(lines.ToArray());
-        Assert.StartsWith("18", s[1]);
+        Assert.StartsWith("18\n", s[1]);
         Assert.Contains("Thank you for playing =)", s[1]);
         Assert.Contains("Alex Doe and Sam Roe", s[1]);
-        Assert.StartsWith("18", s[2]);
-        Assert.StartsWith("0", s[3]);
+        Assert.StartsWith("18\n", s[2]);
+        Assert.StartsWith("0\n", s[3]);
     }
 }
