@@ -3,10 +3,15 @@ using UnityEngine;
 public class finish : MonoBehaviour {
 
     /// <summary>
-    /// The count is static, so it survives between instances and is reset only when a level
-    /// advances.
+    /// The count is static, so it is shared between instances; it is reset when a scene starts,
+    /// so a reload counts again from none, and when a level advances.
     /// </summary>
     static int count = 0;
+
+    void Start()
+    {
+        count = 0;
+    }
 
     void OnTriggerEnter(Collider other)
     {

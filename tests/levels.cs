@@ -118,6 +118,10 @@ public class levels
         Assert.StartsWith("7\n", s[2]);
         Assert.Contains("label \"Level 2\"", s[2]);
         Assert.Contains("player1 [player1] on pos=(-2, 0, 0)", s[2]);
+        // A restart after the first arrival counts again from none.
+        s = game.run(level1, "enter=player1,exit", "h", "enter=player2,exit show");
+        Assert.StartsWith("6\n", s[1]);
+        Assert.Contains("\nplayer1 [", s[1]);
     }
 
     [Fact]
