@@ -9,11 +9,11 @@ public class end : MonoBehaviour {
 
         // The rectangle is 800 by 800 pixels from the top-left corner, sized for the two-line
         // credits.
-        int textH = 800;
-        int textw = 800;
+        int textWidth = 800;
+        int textHeight = 800;
         string text = "Thank you for playing =)";
         string about = "\n\n\t Alex Doe and Sam Roe";
-        GUI.Label(new Rect(20, 20, textH, textw), text + about);
+        GUI.Label(new Rect(20, 20, textWidth, textHeight), text + about);
 
     }
 
