@@ -16,12 +16,12 @@ public class player_potions : MonoBehaviour {
         // controls scripts.
         if (other.tag == "tr1" || other.tag == "tr2" || other.tag == "tr3" || other.tag == "tr4")
         {
-            Vector3 size = new Vector3(1, 2, 1);
+            Vector3 scale = new Vector3(1, 2, 1);
             Vector3 position = new Vector3(0, 0, 0);
             if (other.tag == "tr1")
             {
                 trans = transformation1;
-                size = transformation1.transform.localScale;
+                scale = transformation1.transform.localScale;
                 position = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z);
                 // Child 1 holds the hand collider, and it is enabled only for the human shape
                 // (tr3), so other shapes cannot pull levers.
@@ -31,7 +31,7 @@ public class player_potions : MonoBehaviour {
             if (other.tag == "tr2")
             {
                 trans = transformation2;
-                size = transformation2.transform.localScale;
+                scale = transformation2.transform.localScale;
                 position = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z);
                 Transform child = transform.GetChild(1);
                 child.gameObject.GetComponent<BoxCollider>().collider.enabled = false;
@@ -39,7 +39,7 @@ public class player_potions : MonoBehaviour {
             if (other.tag == "tr3")
             {
                 trans = transformation3;
-                size = transformation3.transform.localScale;
+                scale = transformation3.transform.localScale;
                 position = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z);
                 Transform child = transform.GetChild(1);
                 child.gameObject.GetComponent<BoxCollider>().collider.enabled = true;
@@ -47,7 +47,7 @@ public class player_potions : MonoBehaviour {
             if (other.tag == "tr4")
             {
                 trans = transformation4;
-                size = transformation4.transform.localScale;
+                scale = transformation4.transform.localScale;
                 position = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z);
                 Transform child = transform.GetChild(1);
                 child.gameObject.GetComponent<BoxCollider>().collider.enabled = false;
@@ -62,7 +62,7 @@ public class player_potions : MonoBehaviour {
             GetComponent<MeshFilter>().mesh = m;
             GetComponent<BoxCollider>().size = s;
             GetComponent<BoxCollider>().center = c;
-            transform.localScale = size;
+            transform.localScale = scale;
             // The player is lifted 1 unit to stop the new collider from spawning inside the floor.
             transform.position = position;
             Instantiate(puff, transform.position, transform.rotation);
