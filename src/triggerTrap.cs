@@ -46,7 +46,7 @@ public class triggerTrap : MonoBehaviour {
         // A missing trap reference still marks the trap as used but does nothing else.
         if (trap != null)
         {
-            trap.gameObject.SetActive(true);
+            trap.SetActive(true);
             // A "mriz" trap plays its animation, and after the delay its child 1 collider closes
             // the passage.
             if (trap.tag == "mriz")

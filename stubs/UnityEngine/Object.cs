@@ -53,7 +53,6 @@ namespace UnityEngine
             sceneObjects.Add(this);
         }
 
-        public GameObject gameObject => this;
         public Animation animation => GetComponent<Animation>();
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
